@@ -7,7 +7,6 @@ using Zensaro.Utilities;
 using Zensaro.Logging;
 using Zensaro.Calvin;
 using Zensaro.Calvin.Common;
-using Zensaro.Calvin.Exceptions;
 using Zensaro.Calvin.Parameter;
 using Zensaro.Calvin.Utilities;
 using Zensaro.Calvin.LibraryFile;
