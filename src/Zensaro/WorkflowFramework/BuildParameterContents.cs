@@ -152,8 +152,9 @@ namespace Zensaro.WorkflowFramework
                 }
                 else
                 {
-                    // Spec names that are not already in the list get the fixed key part ",".
-                    newEntry = new KeyValuePair<string, string>(",", paramName);
+                    // Spec names that are not already in the list get the empty key part, as entries
+                    // without an analysis do in the other methods.
+                    newEntry = new KeyValuePair<string, string>(string.Empty, paramName);
                 }
 
                 paramContents = CreateParameter(paramName, analysisSpecs[paramName], category);
@@ -512,7 +513,7 @@ namespace Zensaro.WorkflowFramework
                 }
                 if (OutputFolderIsValid(tempFolder))
                 {
-                    this.UpdateParameterList(ParameterMapping.OutputFolder, tempFolder);
+                    this.UpdateParameterList(ParameterMapping.TempFolder, tempFolder);
                     return true;
                 }
             }
