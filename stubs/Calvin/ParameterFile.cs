@@ -35,7 +35,11 @@ namespace Zensaro.Calvin.LibraryFile
             using (FileStream stream = File.OpenRead(fileName))
             {
                 ParameterFile file = (ParameterFile)new XmlSerializer(typeof(ParameterFile)).Deserialize(stream);
-                Parameters = file.Parameters;
+                // A file without parameters holds none, rather than a null array.
+                if (file.Parameters != null)
+                {
+                    Parameters = file.Parameters;
+                }
             }
         }
     }
